@@ -3,7 +3,6 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Xml.Serialization;
 using PrileVia.FileProcessor.Settings;
-using PrileVia.FileProcessor.TemporaryFileStore;
 using PrileVia.Components.Logging;
 
 namespace PrileVia.FileProcessor

@@ -1,5 +1,3 @@
-using PrileVia.FileProcessor.TemporaryFileStore;
-
 namespace PrileVia.FileProcessor
 {
     /// <summary>
