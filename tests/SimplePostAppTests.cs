@@ -1,9 +1,6 @@
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Threading.Tasks;
 using Xunit;
 
 namespace PrileVia.Tests
@@ -26,35 +23,15 @@ namespace PrileVia.Tests
             }
         }
 
-        public static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
-        public async Task PostsTheFileAndPrintsDone()
+        public void PostsTheFileAndPrintsDone()
         {
             string file = Path.Combine(TestData.NewFolder(), "body.json");
             File.WriteAllText(file, "{\"order\": 42}");
-            string url = string.Format("http://localhost:{0}/orders/", FreePort());
-            using (HttpListener server = new HttpListener())
+            using (LocalHttpServer server = new LocalHttpServer())
             {
-                server.Prefixes.Add(url);
-                server.Start();
-                Task<string> received = Task.Run(() =>
-                {
-                    HttpListenerContext context = server.GetContext();
-                    string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-                    context.Response.Close();
-                    return context.Request.HttpMethod + " " + body;
-                });
-
-                Assert.Equal("Done!", Run(url, "\"" + file + "\""));
-                Assert.Equal("POST {\"order\": 42}", await received);
+                Assert.Equal("Done!", Run(server.Url + "orders", "\"" + file + "\""));
+                Assert.Equal("{\"order\": 42}", server.Received.Take());
             }
         }
 

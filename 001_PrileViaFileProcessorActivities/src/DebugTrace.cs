@@ -14,7 +14,7 @@ namespace PrileVia.FileProcessor.Activities
         protected override ActivityExecutionStatus Execute(ActivityExecutionContext executionContext)
         {
             Logger.LogEnter();
-            IProcessorDataService processorDataService = executionContext.GetService(typeof(PrileVia.FileProcessor.Activities.IProcessorDataService)) as IProcessorDataService;
+            IProcessorDataService processorDataService = executionContext.GetService(typeof(IProcessorDataService)) as IProcessorDataService;
 
             if (null == processorDataService)
             {

@@ -56,7 +56,7 @@ namespace PrileVia.FileProcessor.Activities
             // The service lookup and macro expansion sit outside the try, so errors there
             // propagate without the error log below.
             Logger.LogEnter();
-            IProcessorDataService processorDataService = executionContext.GetService(typeof(PrileVia.FileProcessor.Activities.IProcessorDataService)) as IProcessorDataService;
+            IProcessorDataService processorDataService = executionContext.GetService(typeof(IProcessorDataService)) as IProcessorDataService;
 
             if (null == processorDataService)
             {

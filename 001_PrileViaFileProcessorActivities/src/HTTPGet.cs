@@ -85,7 +85,7 @@ namespace PrileVia.FileProcessor.Activities
             {
                 Logger.LogEnter();
 
-                IProcessorDataService processorDataService = executionContext.GetService(typeof(PrileVia.FileProcessor.Activities.IProcessorDataService)) as IProcessorDataService;
+                IProcessorDataService processorDataService = executionContext.GetService(typeof(IProcessorDataService)) as IProcessorDataService;
 
                 if (null == processorDataService)
                 {
