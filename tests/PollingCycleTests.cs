@@ -13,7 +13,7 @@ namespace PrileVia.Tests
         private int _Laps;
         private ManualResetEvent _Called = new ManualResetEvent(false);
 
-        public void Execute()
+        void PollingCallback.Execute()
         {
             Interlocked.Increment(ref _Laps);
             _Called.Set();

@@ -228,6 +228,7 @@ namespace PrileVia.FileProcessor
             }
 
             parentNode.Nodes.Insert(index, newChildNode);
+            AddNodeMenuItem(newChildNode);
         }
 
         private void ClearPanel()
@@ -528,6 +529,7 @@ namespace PrileVia.FileProcessor
             wfChild.Tag = workflow.ID;
 
             wfNode.Nodes.Add(wfChild);
+            AddNodeMenuItem(wfChild);
         }
 
         /// <summary>
@@ -553,7 +555,7 @@ namespace PrileVia.FileProcessor
                     // deriving from it are listed.
                     if (type.IsSubclassOf(typeof(System.Workflow.Activities.SequentialWorkflowActivity)))
                     {
-                        string strongName = string.Format("{0},{1}", type.Name, newAssembly.FullName);
+                        string strongName = string.Format("{0},{1}", type.FullName, newAssembly.FullName);
                         ConfigurationWorkflow workFlow = new ConfigurationWorkflow();
                         workFlow.WorkflowStrongName = strongName;
                         workFlow.Name = type.Name;
