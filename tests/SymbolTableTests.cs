@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using PrileVia.Components;
 using PrileVia.FileProcessor;
 using PrileVia.FileProcessor.Settings;
