@@ -7,11 +7,7 @@ namespace System.Workflow.ComponentModel
 {
     public enum ActivityExecutionStatus
     {
-        Initialized,
-        Executing,
-        Canceling,
         Closed,
-        Compensating,
         Faulting
     }
 
