@@ -129,6 +129,14 @@ namespace PrileVia.Tests
             Assert.Contains("mail body text", data);
             Assert.Contains("name=" + Path.GetFileName(workItem.Filename), data);
             Assert.Contains(Convert.ToBase64String(Text("mail body text")), data);
+
+            message = LocalSmtpServer.ReceiveOne();
+            Process("PrileVia.Tests.SendMailWithoutBodyWorkflow, Tests", Text("x"));
+            Assert.True(_Log.Contains("File does not exist!"));
+            Assert.Equal(new[] { "after" }, OutFiles());
+            data = await message;
+            Assert.Contains("Subject: No body", data);
+            Assert.Equal("", data.Substring(data.IndexOf(Environment.NewLine + Environment.NewLine)).Trim());
         }
 
         [Fact]

@@ -60,6 +60,19 @@ namespace PrileVia.Tests
         }
     }
 
+    public class SendMailWithoutBodyWorkflow : SequentialWorkflowActivity
+    {
+        public SendMailWithoutBodyWorkflow()
+        {
+            Activities.Add(new SendMail
+            {
+                MailServer = "localhost", FromAddress = "processor@example.com", EmailAddress = "ops@example.com",
+                Subject = "No body", Body = "${FULLPATH}.nobody", PullBodyFromFile = true
+            });
+            Activities.Add(new FileCopy { SourceFilePath = "${FULLPATH}", DestinationFilePath = "${OUT}/after" });
+        }
+    }
+
     public class FailingCopyWorkflow : SequentialWorkflowActivity
     {
         public FailingCopyWorkflow()

@@ -133,6 +133,7 @@ namespace PrileVia.FileProcessor.Activities
                 else
                 {
                     Logger.LogError("File does not exist!", "The specified file does not exist.\nFile: {0}", filename);
+                    email.Body = string.Empty;
                 }
             }
             else

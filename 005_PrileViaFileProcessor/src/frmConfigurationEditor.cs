@@ -792,6 +792,10 @@ namespace PrileVia.FileProcessor
             if (DialogResult.OK == MessageBox.Show("This will remove all of the workflows and replace them with the workflows\n in the workflows directory.",
                 "Are you sure?", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk))
             {
+                if (null == _Configuration.Workflows)
+                {
+                    _Configuration.Workflows = new List<ConfigurationWorkflow>();
+                }
                 // clear the workflow configuration settings
                 _Configuration.Workflows.Clear();
                 // The settings list is emptied before the tree, and both are emptied before
