@@ -11,12 +11,12 @@ namespace PrileVia.Tests
 {
     /// <summary>
     /// An HTTP server on localhost: GET answers with the path, except /missing, which is 404; POST
-    /// answers "reply:" and the body, and keeps the body in Received.
+    /// answers "reply:" and the body, and keeps the body's bytes in Received.
     /// </summary>
     public sealed class LocalHttpServer : IDisposable
     {
         private HttpListener _Listener = new HttpListener();
-        public BlockingCollection<string> Received = new BlockingCollection<string>();
+        public BlockingCollection<byte[]> Received = new BlockingCollection<byte[]>();
         public string Url;
 
         public LocalHttpServer()
@@ -46,9 +46,10 @@ namespace PrileVia.Tests
                 string answer = "path:" + context.Request.Url.AbsolutePath;
                 if ("POST" == context.Request.HttpMethod)
                 {
-                    string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-                    Received.Add(body);
-                    answer = "reply:" + body;
+                    MemoryStream body = new MemoryStream();
+                    context.Request.InputStream.CopyTo(body);
+                    Received.Add(body.ToArray());
+                    answer = "reply:" + Encoding.UTF8.GetString(body.ToArray());
                 }
                 else if (context.Request.Url.AbsolutePath == "/missing")
                 {

@@ -31,7 +31,7 @@ namespace PrileVia.Tests
             using (LocalHttpServer server = new LocalHttpServer())
             {
                 Assert.Equal("Done!", Run(server.Url + "orders", "\"" + file + "\""));
-                Assert.Equal("{\"order\": 42}", server.Received.Take());
+                Assert.Equal(File.ReadAllBytes(file), server.Received.Take());
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using PrileVia.FileProcessor;
 using PrileVia.FileProcessor.Settings;
@@ -45,6 +46,22 @@ namespace PrileVia.Tests
             return names;
         }
 
+        /// <summary>
+        /// The files that this process holds open, as ls lists its descriptors.
+        /// </summary>
+        private static string OpenFiles()
+        {
+            ProcessStartInfo start = new ProcessStartInfo("ls", "-l /proc/" + System.Diagnostics.Process.GetCurrentProcess().Id + "/fd")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            using (System.Diagnostics.Process ls = System.Diagnostics.Process.Start(start))
+            {
+                return ls.StandardOutput.ReadToEnd();
+            }
+        }
+
         private static byte[] Text(string text)
         {
             return System.Text.Encoding.ASCII.GetBytes(text);
@@ -87,6 +104,12 @@ namespace PrileVia.Tests
 
             Assert.Equal(content, File.ReadAllBytes(Path.Combine(_Out, "unzipped.txt")));
             Assert.Equal(new[] { "report.txt", "report.zip", "unzipped.txt" }, OutFiles());
+
+            // Overwrite is off: an existing destination is kept, and the step fails.
+            File.Delete(Path.Combine(_Out, "report.txt"));
+            Process(Text("other"));
+            Assert.Equal(content, File.ReadAllBytes(Path.Combine(_Out, "unzipped.txt")));
+            Assert.True(_Log.Contains("An error in the workflow:"));
         }
 
         [Fact]
@@ -112,8 +135,13 @@ namespace PrileVia.Tests
 
                 Assert.Equal("path:/download", File.ReadAllText(Path.Combine(_Out, "downloaded.txt")));
                 Assert.Equal("reply:payload", File.ReadAllText(Path.Combine(_Out, "reply.txt")));
-                Assert.Equal(new[] { "payload", "payload" }, new[] { server.Received.Take(), server.Received.Take() });
+                Assert.Equal(new[] { Text("payload"), Text("payload") }, new[] { server.Received.Take(), server.Received.Take() });
                 Assert.Equal(new[] { "downloaded.txt", "reply.txt" }, OutFiles());
+
+                // A file that is not text is posted byte for byte.
+                byte[] binary = { 0x00, 0xFF, 0xFE, 0xE9, 0x0A, 0xC3 };
+                Process(binary);
+                Assert.Equal(new[] { binary, binary }, new[] { server.Received.Take(), server.Received.Take() });
             }
         }
 
@@ -129,6 +157,7 @@ namespace PrileVia.Tests
             Assert.Contains("mail body text", data);
             Assert.Contains("name=" + Path.GetFileName(workItem.Filename), data);
             Assert.Contains(Convert.ToBase64String(Text("mail body text")), data);
+            Assert.DoesNotContain(Path.GetFileName(workItem.Filename), OpenFiles());
 
             message = LocalSmtpServer.ReceiveOne();
             Process("PrileVia.Tests.SendMailWithoutBodyWorkflow, Tests", Text("x"));

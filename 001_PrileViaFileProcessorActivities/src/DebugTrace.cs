@@ -24,10 +24,9 @@ namespace PrileVia.FileProcessor.Activities
 
             WorkItem workItem = processorDataService.GetWorkItem();
 
-            // "hh" is a 12-hour clock with no AM/PM marker, so 14:05:09 and 02:05:09 both print as
-            // 020509.
+            // "HH" is the 24-hour clock, so 14:05:09 prints as 140509.
             string message = string.Format("Grinder Trace - WorkItem information\nProcessing time: {0}\nDirectory ID: {1}\nFiletype ID: {2}\nFilename: {3}\n",
-                                    DateTime.Now.ToString("yyyyMMdd hhmmss"),
+                                    DateTime.Now.ToString("yyyyMMdd HHmmss"),
                                     workItem.DirectoryID,
                                     workItem.FileTypeID,
                                     workItem.Filename

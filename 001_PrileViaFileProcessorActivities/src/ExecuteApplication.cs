@@ -82,6 +82,7 @@ namespace PrileVia.FileProcessor.Activities
                 process.WaitForExit();
                 // The exit code is only logged. A nonzero code does not fail the step.
                 int exitCode = process.ExitCode;
+                process.Close();
 
                 Logger.LogInfo("Execute program", "exit code: {0}", exitCode);
                 Logger.LogLeave();

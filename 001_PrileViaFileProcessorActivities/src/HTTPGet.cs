@@ -40,22 +40,22 @@ namespace PrileVia.FileProcessor.Activities
         /// </summary>
         private void WriteFile(Stream responseStream, string outputFileName)
         {
-            BinaryWriter bw = new BinaryWriter(File.Create(outputFileName));
-
-            int bytesRead = 0;
-            byte[] transferBytes = new byte[4096];
-
-            do
+            using (BinaryWriter bw = new BinaryWriter(File.Create(outputFileName)))
             {
-                // Read returns 0 only at end of stream, so the last pass writes a zero-length
-                // chunk that adds nothing.
-                bytesRead = responseStream.Read(transferBytes, 0, transferBytes.Length);
-                bw.Write(transferBytes, 0, bytesRead);
-            }
-            while (bytesRead != 0);
+                int bytesRead = 0;
+                byte[] transferBytes = new byte[4096];
 
-            bw.Flush();
-            bw.Close();
+                do
+                {
+                    // Read returns 0 only at end of stream, so the last pass writes a zero-length
+                    // chunk that adds nothing.
+                    bytesRead = responseStream.Read(transferBytes, 0, transferBytes.Length);
+                    bw.Write(transferBytes, 0, bytesRead);
+                }
+                while (bytesRead != 0);
+
+                bw.Flush();
+            }
         }
 
         [Description("URL of the file to be downloaded.")]
@@ -110,15 +110,13 @@ namespace PrileVia.FileProcessor.Activities
                 webRequest.Credentials = CredentialCache.DefaultCredentials;
                 // GetResponse throws WebException on error status codes, so those also end in the
                 // catch below.
-                HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
-
-                Stream responseStream = webResponse.GetResponseStream();
-
-                WriteFile(responseStream, destination);
-                responseStream.Close();
+                using (HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse())
+                using (Stream responseStream = webResponse.GetResponseStream())
+                {
+                    WriteFile(responseStream, destination);
+                }
                 Logger.LogInfo("HTTPGet", "Download complete");
 
-                webResponse.Close();
                 Logger.LogLeave();
                 return base.Execute(executionContext);
             }

@@ -125,55 +125,48 @@ namespace PrileVia.FileProcessor.Activities
 
                 WebRequest webRequest = HttpWebRequest.Create(url);
                 webRequest.Credentials = CredentialCache.DefaultCredentials;
-                // The source is read as text and held whole in memory. StreamWriter then sends it
-                // encoded as UTF-8, not as a raw byte copy.
-                StreamReader postDataReader = new StreamReader(source);
+                // The source file's bytes are sent as they are, not decoded and encoded again.
+                using (Stream postDataReader = File.OpenRead(source))
+                {
+                    // Method must be set before GetRequestStream, which throws
+                    // ProtocolViolationException for GET.
+                    webRequest.Method = "POST";
 
-                // Method must be set before GetRequestStream, which throws
-                // ProtocolViolationException for GET.
-                webRequest.Method = "POST";
-
-                StreamWriter requestStreamWriter = new StreamWriter(webRequest.GetRequestStream());
-
-                requestStreamWriter.Write(postDataReader.ReadToEnd());
-                postDataReader.Close();
-                requestStreamWriter.Flush();
-                // Closing the request stream ends the body. This must happen before GetResponse
-                // below.
-                requestStreamWriter.Close();
+                    // Closing the request stream ends the body. This must happen before GetResponse
+                    // below.
+                    using (Stream requestStreamWriter = webRequest.GetRequestStream())
+                    {
+                        postDataReader.CopyTo(requestStreamWriter);
+                    }
+                }
 
                 Logger.LogInfo("HTTPost", "Post complete");
 
                 // The reply is fetched even when it will be ignored, so an error status still
                 // throws and faults the step.
-                HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
-
-                if (IgnoreResponse == false)
+                using (HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse())
                 {
-                    //Write the response
-                    StreamReader responseStreamReader = new StreamReader(webResponse.GetResponseStream());
+                    if (IgnoreResponse == false)
+                    {
+                        //Write the response
+                        // false overwrites any existing file at destination instead of appending to
+                        // it.
+                        using (StreamReader responseStreamReader = new StreamReader(webResponse.GetResponseStream()))
+                        using (StreamWriter responseStreamWriter = new StreamWriter(destination, false))
+                        {
+                            // The whole reply is decoded as text and buffered in memory before it is
+                            // written.
+                            responseStreamWriter.Write(responseStreamReader.ReadToEnd());
+                        }
 
-
-                    // false overwrites any existing file at destination instead of appending to
-                    // it.
-                    StreamWriter responseStreamWriter = new StreamWriter(destination, false);
-
-
-                    // The whole reply is decoded as text and buffered in memory before it is
-                    // written.
-                    responseStreamWriter.Write(responseStreamReader.ReadToEnd());
-                    responseStreamWriter.Close();
-                    responseStreamReader.Close();
-
-                    Logger.LogInfo("HTTPPost", "Download complete");
-                }
-                else
-                {
-                    Logger.LogInfo("HTTPPost", "Ignoring server response.");
+                        Logger.LogInfo("HTTPPost", "Download complete");
+                    }
+                    else
+                    {
+                        Logger.LogInfo("HTTPPost", "Ignoring server response.");
+                    }
                 }
 
-                webResponse.Close()
-;
                 Logger.LogLeave();
                 return base.Execute(executionContext);
             }

@@ -154,7 +154,13 @@ namespace PrileVia.FileProcessor.Activities
             Logger.LogInfo("Send Email", "email sent. address: {0}", _EmailAddress);
             // SmtpClient created with only a host name uses the default SMTP port 25.
             System.Net.Mail.SmtpClient client = new System.Net.Mail.SmtpClient(_MailServer);
-            client.Send(email);
+            // Disposing the message and its attachments closes the attached file (Mono's message
+            // does not dispose its attachments itself).
+            using (email)
+            using (email.Attachments)
+            {
+                client.Send(email);
+            }
             Logger.LogLeave();
 
             // Same result as base.Execute in the other steps: the activity closes in one call.

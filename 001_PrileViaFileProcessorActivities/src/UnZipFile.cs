@@ -74,9 +74,8 @@ namespace PrileVia.FileProcessor.Activities
 
                 Logger.LogInfo("UnzipFile", "Uncompressing {0} in {1} to {2}\n", compressedFilename, sourceFile, destinationFile);
 
-                // File.Create below replaces an existing file anyway. This deletion only changes
-                // the outcome when no entry matches: the destination then ends up absent instead
-                // of keeping its old content.
+                // When Overwrite is false, an existing destination is kept: creating it below then
+                // throws IOException, so the step fails.
                 if (_Overwrite && System.IO.File.Exists(destinationFile))
                 {
                     Logger.LogInfo("ZipFile", "The destination file ({0}) already exists. it will be deleted.", destinationFile);
@@ -87,18 +86,19 @@ namespace PrileVia.FileProcessor.Activities
                 string directory = System.IO.Path.GetDirectoryName(sourceFile);
 
                 // The loop has no break, so every entry is checked. If "a/x.txt" and "b/x.txt"
-                // both match "x.txt", each is written to the same destination and the last one
-                // wins.
+                // both match "x.txt", each is written to the same destination: with Overwrite the
+                // last one wins, without it the second one throws.
                 foreach (PrileVia.FileProcessor.Zip.ZipEntry zipEntry in zipFile)
                 {
                     // When no entry matches, nothing is written and nothing is logged, and the
                     // step still completes normally.
                     if (System.IO.Path.GetFileName(zipEntry.FileName) == compressedFilename)
                     {
-                        System.IO.Stream stream = System.IO.File.Create(destinationFile);
-                        zipEntry.Extract(stream);                        
-                        stream.Flush();
-                        stream.Close();
+                        using (System.IO.Stream stream = System.IO.File.Open(destinationFile, _Overwrite ? System.IO.FileMode.Create : System.IO.FileMode.CreateNew))
+                        {
+                            zipEntry.Extract(stream);
+                            stream.Flush();
+                        }
                     }
                 }
             }
