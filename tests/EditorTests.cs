@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using PrileVia.FileProcessor;
@@ -126,7 +127,7 @@ namespace PrileVia.Tests
         }
 
         [Fact]
-        public void EditorAddsEditsAndReloadsWorkflowsInTheTree()
+        public void EditorAddsEditsReloadsAndDeletesWorkflowsInTheTree()
         {
             frmConfigurationEditor editor = new frmConfigurationEditor();
             editor.Show();
@@ -154,6 +155,16 @@ namespace PrileVia.Tests
             Assert.Equal("wftestWorkflow1", Find<TextBox>(editor, "txtName").Text);
             Assert.StartsWith("testWorkflow1.wftestWorkflow1,testWorkflow1, Version=", Find<TextBox>(editor, "txtStrongName").Text);
             Assert.NotNull(tree.SelectedNode.ContextMenu);
+
+            // Once saved, the configuration is unmodified; a Delete taken from another item's
+            // context menu removes that item, not the selected one, and marks it modified.
+            BindingFlags field = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(frmConfigurationEditor).GetField("_Filename", field).SetValue(editor, Path.Combine(folder, "saved.xml"));
+            ((ToolStripMenuItem)menus["fileToolStripMenuItem"]).DropDownItems["saveToolStripMenuItem"].PerformClick();
+            Assert.False((bool)typeof(frmConfigurationEditor).GetField("_Modified", field).GetValue(editor));
+            groups[1].Nodes[0].ContextMenu.MenuItems[0].PerformClick();
+            Assert.Equal("wftestWorkflow1", Assert.Single(groups[1].Nodes.Cast<TreeNode>()).Text);
+            Assert.True((bool)typeof(frmConfigurationEditor).GetField("_Modified", field).GetValue(editor));
         }
     }
 }

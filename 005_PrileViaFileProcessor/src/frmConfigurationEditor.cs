@@ -53,11 +53,13 @@ namespace PrileVia.FileProcessor
         private void WriteConfigurationToFile(string fileName)
         {
             // http://msdn.microsoft.com/en-us/library/3ck8tef7(v=VS.80).aspx
-            StreamWriter stream = new StreamWriter(_Filename);
-            XmlSerializer serializer = new XmlSerializer(typeof(PrileVia.FileProcessor.Settings.Configuration));
-            serializer.Serialize(stream, _Configuration);
-            stream.Flush();
-            stream.Close();
+            using (StreamWriter stream = new StreamWriter(_Filename))
+            {
+                XmlSerializer serializer = new XmlSerializer(typeof(PrileVia.FileProcessor.Settings.Configuration));
+                serializer.Serialize(stream, _Configuration);
+                stream.Flush();
+            }
+            _Modified = false;
         }
 
         private void LoadTreeControl()
@@ -158,6 +160,7 @@ namespace PrileVia.FileProcessor
             parentNode.Nodes.Add(node);
 
             AddNodeMenuItem(node);
+            _Modified = true;
 
             // this will select the node and make the control show up in the other panel
             tvConfiguration.SelectedNode = node;
@@ -229,6 +232,7 @@ namespace PrileVia.FileProcessor
 
             parentNode.Nodes.Insert(index, newChildNode);
             AddNodeMenuItem(newChildNode);
+            _Modified = true;
         }
 
         private void ClearPanel()
@@ -256,6 +260,7 @@ namespace PrileVia.FileProcessor
                     // The break is required because removing from the list being enumerated makes
                     // the next step of the foreach throw.
                     _Configuration.FileTypes.Remove(fileType);
+                    _Modified = true;
                     break;
                 }
                 index++;
@@ -280,6 +285,7 @@ namespace PrileVia.FileProcessor
                     // The break is required because removing from the list being enumerated makes
                     // the next step of the foreach throw.
                     _Configuration.Directories.Remove(directory);
+                    _Modified = true;
                     break;
                 }
                 index++;
@@ -304,6 +310,7 @@ namespace PrileVia.FileProcessor
                     // The break is required because removing from the list being enumerated makes
                     // the next step of the foreach throw.
                     _Configuration.Workflows.Remove(workflow);
+                    _Modified = true;
                     break;
                 }
                 index++;
@@ -314,6 +321,9 @@ namespace PrileVia.FileProcessor
         {
             ContextMenu itemMenu = new ContextMenu();
             MenuItem menuItem = new MenuItem();
+            // A right-click does not select the node, so the menu selects its own node before
+            // the delete handlers below act on the selected one.
+            menuItem.Click += delegate(object sender, EventArgs e) { tvConfiguration.SelectedNode = node; };
 
             // Reads the parent's tag, so the node must already be attached to its group; callers
             // add it to the group before calling this.
@@ -759,6 +769,7 @@ namespace PrileVia.FileProcessor
             // The service control hands back a complete settings object, which replaces the old
             // one rather than being merged into it.
             _Configuration.Services = service;
+            _Modified = true;
         }
 
 
@@ -770,7 +781,7 @@ namespace PrileVia.FileProcessor
             newFlow.Name = "NEW";
             // The ID is the current time formatted as text, and it becomes the tree tag used to
             // find this item again.
-            newFlow.ID = System.DateTime.Now.ToString("yyyyMMddhhmmss");
+            newFlow.ID = System.DateTime.Now.ToString("yyyyMMddHHmmssfff");
 
             if (null == _Configuration.Workflows)
             {
@@ -801,6 +812,7 @@ namespace PrileVia.FileProcessor
                 // The settings list is emptied before the tree, and both are emptied before
                 // LoadWorkflows, which adds to each in step.
                 RemoveWorkflowsFromTree();
+                _Modified = true;
 
                 LoadWorkflows();
             }
@@ -831,7 +843,7 @@ namespace PrileVia.FileProcessor
             ConfigurationFileType newFileType = new ConfigurationFileType();
 
             newFileType.Name = "NEW";
-            newFileType.ID = System.DateTime.Now.ToString("yyyyMMddhhmmss");
+            newFileType.ID = System.DateTime.Now.ToString("yyyyMMddHHmmssfff");
 
             if (null == _Configuration.FileTypes)
             {
@@ -852,7 +864,7 @@ namespace PrileVia.FileProcessor
             ConfigurationDirectory newDir = new ConfigurationDirectory();
 
             newDir.Name = "NEW";
-            newDir.ID = System.DateTime.Now.ToString("yyyyMMddhhmmss");
+            newDir.ID = System.DateTime.Now.ToString("yyyyMMddHHmmssfff");
 
             if (null == _Configuration.Directories)
             {
