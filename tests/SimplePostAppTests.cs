@@ -27,7 +27,7 @@ namespace PrileVia.Tests
         public void PostsTheFileAndPrintsDone()
         {
             string file = Path.Combine(TestData.NewFolder(), "body.json");
-            File.WriteAllText(file, "{\"order\": 42}");
+            File.WriteAllText(file, "{\"order\": 42, \"city\": \"Köln\"}");
             using (LocalHttpServer server = new LocalHttpServer())
             {
                 Assert.Equal("Done!", Run(server.Url + "orders", "\"" + file + "\""));

@@ -33,9 +33,8 @@ namespace SimplePostApp
 
             using (var streamWriter = httpWebRequest.GetRequestStream())
             {
-                // ASCII encoding turns every non-ASCII character into '?', so the body matches the
-                // file only when it holds plain ASCII text.
-                var data = System.Text.Encoding.ASCII.GetBytes(json);
+                // The text is sent as UTF-8, so every character of the file arrives as it is.
+                var data = System.Text.Encoding.UTF8.GetBytes(json);
                 streamWriter.Write(data, 0, data.Length);
                 streamWriter.Close();
             }
@@ -52,6 +51,7 @@ namespace SimplePostApp
             {
                 Console.WriteLine("Error");
             }
+            httpResponse.Close();
         }
     }
 }
