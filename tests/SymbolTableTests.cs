@@ -31,6 +31,9 @@ namespace PrileVia.Tests
             Guid guid;
             Assert.True(Guid.TryParse(generated[0], out guid));
             Assert.InRange(int.Parse(generated[1]), 0, 1000);
+
+            // A "${" that is never closed is plain text.
+            Assert.Equal("report.txt costs ${5", Substitute(_Configuration, "${FILENAME} costs ${5"));
         }
 
         [Fact]

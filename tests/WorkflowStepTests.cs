@@ -171,9 +171,10 @@ namespace PrileVia.Tests
         [Fact]
         public void AFailingStepTerminatesTheWorkflowAndIsLogged()
         {
-            Process("PrileVia.Tests.FailingCopyWorkflow, Tests", Text("x"));
+            WorkItem workItem = Process("PrileVia.Tests.FailingCopyWorkflow, Tests", Text("x"));
             Assert.True(_Log.Contains("An error in the workflow: Could not find file \"" + _Out + "/absent\""));
             Assert.Empty(OutFiles());
+            Assert.True(File.Exists(workItem.Filename));
 
             using (LocalHttpServer server = new LocalHttpServer())
             {

@@ -21,7 +21,7 @@ namespace System.Workflow.Runtime
         public Exception Exception { get; private set; }
     }
 
-    public class WorkflowRuntime : IServiceProvider
+    public class WorkflowRuntime : IServiceProvider, IDisposable
     {
         private List<object> _Services = new List<object>();
 
@@ -57,6 +57,14 @@ namespace System.Workflow.Runtime
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// Stops the runtime by letting go of its services; it keeps no threads of its own.
+        /// </summary>
+        public void Dispose()
+        {
+            _Services.Clear();
         }
 
         public WorkflowInstance CreateWorkflow(Type workflowType)

@@ -37,6 +37,11 @@ namespace PrileVia.Components
                 }
                 int currPlaceholderStart = startFrom+2;
                 int currPlaceholderEnd = finalString.IndexOf("}", startFrom);
+                // A "${" with no "}" after it is no placeholder, and the rest is left as it is.
+                if (-1 == currPlaceholderEnd)
+                {
+                    break;
+                }
                 int currPlaceholderLength = currPlaceholderEnd - currPlaceholderStart;
                 string phName = finalString.Substring(currPlaceholderStart, currPlaceholderLength);
                 string phValue = _ClientNameTable.GetValue(phName);

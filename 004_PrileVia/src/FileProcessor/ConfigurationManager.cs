@@ -25,14 +25,13 @@ namespace PrileVia.FileProcessor
 			{
 				if (File.Exists(filePath))
 				{
-					StreamReader reader = new StreamReader(filePath);
-					XmlSerializer serializer = new XmlSerializer(typeof(Configuration));
-                    Configuration config = (Configuration)serializer.Deserialize(reader);
-					// If Deserialize throws, this line is skipped and the reader stays open until
-					// collected.
-					reader.Close();
+					using (StreamReader reader = new StreamReader(filePath))
+					{
+						XmlSerializer serializer = new XmlSerializer(typeof(Configuration));
+						Configuration config = (Configuration)serializer.Deserialize(reader);
 
-					return config;
+						return config;
+					}
 				}
 				else
 				{
@@ -116,9 +115,10 @@ namespace PrileVia.FileProcessor
 
             // Exceptions are not caught here, unlike the read methods, so save errors reach the
             // caller.
-            StreamWriter fileStream = new StreamWriter(fileName);
-            xmlSerializer.Serialize(fileStream, configuration);
-            fileStream.Close();
+            using (StreamWriter fileStream = new StreamWriter(fileName))
+            {
+                xmlSerializer.Serialize(fileStream, configuration);
+            }
         }
         #endregion
 
@@ -132,12 +132,13 @@ namespace PrileVia.FileProcessor
             {
                 if (File.Exists(filePath))
                 {
-                    StreamReader reader = new StreamReader(filePath);
-                    XmlSerializer serializer = new XmlSerializer(typeof(WorkflowDesignerConfiguration));
-                    WorkflowDesignerConfiguration config = (WorkflowDesignerConfiguration)serializer.Deserialize(reader);
-                    reader.Close();
+                    using (StreamReader reader = new StreamReader(filePath))
+                    {
+                        XmlSerializer serializer = new XmlSerializer(typeof(WorkflowDesignerConfiguration));
+                        WorkflowDesignerConfiguration config = (WorkflowDesignerConfiguration)serializer.Deserialize(reader);
 
-                    return config;
+                        return config;
+                    }
                 }
                 else
                 {

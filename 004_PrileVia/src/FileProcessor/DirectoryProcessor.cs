@@ -45,7 +45,7 @@ namespace PrileVia.FileProcessor
 
         /// <summary>
         /// For example, orders.csv of type T1 from folder D1 becomes
-        /// orders_T1_D1_yyyy_MM_dd_hh_mm_ss.csv in the archive folder. File.Copy does not
+        /// orders_T1_D1_yyyy_MM_dd_HH_mm_ss.csv in the archive folder. File.Copy does not
         /// overwrite, so an existing archive name throws.
         /// </summary>
         private void ArchiveFile(WorkItem workItem)
@@ -54,7 +54,7 @@ namespace PrileVia.FileProcessor
                 Path.GetFileNameWithoutExtension(workItem.Filename),
                 workItem.FileTypeID,
                 workItem.DirectoryID,
-                DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss"),
+                DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss"),
                 Path.GetExtension(workItem.Filename));
             string dest = Path.Combine(_Configuration.Services.ArchiveDirectory, archiveFile);
             File.Copy(workItem.Filename, dest);

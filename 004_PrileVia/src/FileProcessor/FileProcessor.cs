@@ -16,6 +16,7 @@ namespace PrileVia.FileProcessor
     public class FileProcessor : IProcessorDataService
     {
         private AutoResetEvent _WaitHandle;
+        private bool _Terminated;
         Configuration _Configuration;
         WorkItem _WorkItem;
 
@@ -123,6 +124,7 @@ namespace PrileVia.FileProcessor
         void WorkflowTerminated(object sender, WorkflowTerminatedEventArgs e)
         {
             Components.Logging.Logger.LogError("Workflow terminated!", "An error in the workflow: {0}\n", e.Exception.Message);
+            _Terminated = true;
             // Termination still releases the waiting thread. Otherwise ProcessWorkItem would block
             // forever.
             _WaitHandle.Set();
@@ -137,14 +139,22 @@ namespace PrileVia.FileProcessor
         {
             try
             {
-                WorkflowRuntime runTime = SetupRuntime();
-                string typeName = WorkflowTypeName();
-                WorkflowInstance instance = LoadWorkflowFromAssembly(typeName, runTime);
-                instance.Start();
-                // Blocks until WorkflowCompleted or WorkflowTerminated sets the handle. The source
-                // file is deleted only after the workflow has finished.
-                _WaitHandle.WaitOne();
-                File.Delete(_WorkItem.Filename);
+                // SetupRuntime creates the handle, so both are released when the item is done.
+                using (WorkflowRuntime runTime = SetupRuntime())
+                using (_WaitHandle)
+                {
+                    string typeName = WorkflowTypeName();
+                    WorkflowInstance instance = LoadWorkflowFromAssembly(typeName, runTime);
+                    instance.Start();
+                    // Blocks until WorkflowCompleted or WorkflowTerminated sets the handle. The
+                    // source file is deleted only after the workflow has completed; a terminated
+                    // one leaves it in place.
+                    _WaitHandle.WaitOne();
+                    if (!_Terminated)
+                    {
+                        File.Delete(_WorkItem.Filename);
+                    }
+                }
             }
             catch (Exception e)
             {
