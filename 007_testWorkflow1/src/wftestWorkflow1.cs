@@ -32,7 +32,7 @@ namespace testWorkflow1
             // 
             // fileCopy1
             // 
-            fileCopy1.DestinationFilePath = @"c:\temp\${FILENAMENOEXT}_${DATE(yyyyMMddhhmmss)}.${EXT}";
+            fileCopy1.DestinationFilePath = @"c:\temp\${FILENAMENOEXT}_${DATE(yyyyMMddHHmmss)}.${EXT}";
             this.fileCopy1.Name = "fileCopy1";
             this.fileCopy1.OverWriteFile = false;
             this.fileCopy1.SourceFilePath = "${FULLPATH}";
