@@ -638,11 +638,11 @@ namespace PrileVia.FileProcessor
             // Cancelling the dialog leaves both the file and _Filename unchanged.
             if (string.Empty == _Filename)
             {
-                SaveFileDialog openDialog = new SaveFileDialog();
+                SaveFileDialog saveDialog = new SaveFileDialog();
 
-                if (DialogResult.OK == openDialog.ShowDialog())
+                if (DialogResult.OK == saveDialog.ShowDialog())
                 {
-                    _Filename = openDialog.FileName;
+                    _Filename = saveDialog.FileName;
                 }
                 else
                 {
@@ -675,11 +675,11 @@ namespace PrileVia.FileProcessor
                 return;
             }
 
-            SaveFileDialog openDialog = new SaveFileDialog();
+            SaveFileDialog saveDialog = new SaveFileDialog();
 
-            if (DialogResult.OK == openDialog.ShowDialog())
+            if (DialogResult.OK == saveDialog.ShowDialog())
             {
-                _Filename = openDialog.FileName;
+                _Filename = saveDialog.FileName;
             }
             else
             {

@@ -194,9 +194,9 @@ namespace PrileVia.FileProcessor
 
         public static void AddReferencedAssemblies(StringCollection assemblyCollection,WorkflowDesignerConfiguration configuration)
         {
-            foreach (string directory in configuration.ReferencedAssemblies)
+            foreach (string assembly in configuration.ReferencedAssemblies)
             {
-                assemblyCollection.Add(directory);
+                assemblyCollection.Add(assembly);
             }
         }
         #endregion

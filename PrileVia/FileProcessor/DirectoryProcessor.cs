@@ -68,12 +68,12 @@ namespace PrileVia.FileProcessor
         private void MoveToWorkingDirectory(WorkItem workItem)
         {
             // Copy file to working directory.
-            string endOfFile = string.Format("{0}_{1}{2}", 
+            string workingFileName = string.Format("{0}_{1}{2}", 
                 Path.GetFileNameWithoutExtension(workItem.Filename),
                 Guid.NewGuid().ToString(),
                 Path.GetExtension(workItem.Filename));
 
-            string destfile = Path.Combine(_Configuration.Services.WorkingDirectory, endOfFile);
+            string destfile = Path.Combine(_Configuration.Services.WorkingDirectory, workingFileName);
 
             File.Copy(workItem.Filename, destfile);
 
