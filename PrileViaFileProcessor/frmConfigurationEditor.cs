@@ -246,7 +246,6 @@ namespace PrileVia.FileProcessor
         {
             TreeNode node = tvConfiguration.SelectedNode;
 
-            int index = 0;
             if (null == node)
             {
                 return;
@@ -263,7 +262,6 @@ namespace PrileVia.FileProcessor
                     _Modified = true;
                     break;
                 }
-                index++;
             }
         }
 
@@ -271,7 +269,6 @@ namespace PrileVia.FileProcessor
         {
             TreeNode node = tvConfiguration.SelectedNode;
 
-            int index = 0;
             if (null == node)
             {
                 return;
@@ -288,7 +285,6 @@ namespace PrileVia.FileProcessor
                     _Modified = true;
                     break;
                 }
-                index++;
             }
         }
 
@@ -296,7 +292,6 @@ namespace PrileVia.FileProcessor
         {
             TreeNode node = tvConfiguration.SelectedNode;
 
-            int index = 0;
             if (null == node)
             {
                 return;
@@ -313,7 +308,6 @@ namespace PrileVia.FileProcessor
                     _Modified = true;
                     break;
                 }
-                index++;
             }
         }
 

@@ -83,7 +83,6 @@ namespace PrileVia.FileProcessor.Activities
                 }
 
                 PrileVia.FileProcessor.Zip.ZipFile zipFile = PrileVia.FileProcessor.Zip.ZipFile.Read(sourceFile);
-                string directory = System.IO.Path.GetDirectoryName(sourceFile);
 
                 // The loop has no break, so every entry is checked. If "a/x.txt" and "b/x.txt"
                 // both match "x.txt", each is written to the same destination: with Overwrite the

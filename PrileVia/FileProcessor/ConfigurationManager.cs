@@ -28,9 +28,7 @@ namespace PrileVia.FileProcessor
 					using (StreamReader reader = new StreamReader(filePath))
 					{
 						XmlSerializer serializer = new XmlSerializer(typeof(Configuration));
-						Configuration config = (Configuration)serializer.Deserialize(reader);
-
-						return config;
+						return (Configuration)serializer.Deserialize(reader);
 					}
 				}
 				else
@@ -135,9 +133,7 @@ namespace PrileVia.FileProcessor
                     using (StreamReader reader = new StreamReader(filePath))
                     {
                         XmlSerializer serializer = new XmlSerializer(typeof(WorkflowDesignerConfiguration));
-                        WorkflowDesignerConfiguration config = (WorkflowDesignerConfiguration)serializer.Deserialize(reader);
-
-                        return config;
+                        return (WorkflowDesignerConfiguration)serializer.Deserialize(reader);
                     }
                 }
                 else

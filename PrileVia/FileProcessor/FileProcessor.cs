@@ -86,8 +86,7 @@ namespace PrileVia.FileProcessor
                 string assemblypath = string.Format("{0}.dll", Path.Combine(_Configuration.Services.AssemblyDirectory, strTypeParts[1].Trim()));
                 Assembly assembly = Assembly.LoadFile(assemblypath);
 
-                WorkflowInstance instance = runTime.CreateWorkflow(assembly.GetType(strTypeParts[0].Trim()));
-                return instance;
+                return runTime.CreateWorkflow(assembly.GetType(strTypeParts[0].Trim()));
             }
             catch (Exception e)
             {
