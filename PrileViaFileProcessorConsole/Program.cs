@@ -86,9 +86,9 @@ namespace PrileVia.FileProcessor.Console
             _PC.StartPollingInterval();
 
             _KeepGoing = new ManualResetEvent(false);
-            // Nothing shown ever sets this event, so the wait with -1 blocks the main thread
+            // Nothing shown ever sets this event, so the wait blocks the main thread
             // forever and the process runs until it is stopped.
-            _KeepGoing.WaitOne(-1, false);
+            _KeepGoing.WaitOne(Timeout.Infinite, false);
         }
 
         public void Execute()
