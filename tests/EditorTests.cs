@@ -7,6 +7,10 @@ using PrileVia.FileProcessor;
 using PrileVia.FileProcessor.Settings;
 using Xunit;
 
+// Run one test at a time: under Mono, now and then the editor tests could not open the X display
+// (or the test host crashed) while other test classes ran beside them.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PrileVia.Tests
 {
     /// <summary>
